@@ -39,10 +39,10 @@ namespace SylphyThread
         private Label labelAgenda;
 
         /// <summary>The list for displaying upcoming agenda tasks.</summary>
-        private ListBox listAgenda;
+        internal ListBox listAgenda;
 
         /// <summary>The list for displaying the current day's tasks.</summary>
-        private ListBox listTaskToday;
+        internal ListBox listTaskToday;
 
         /// <summary>
         /// Required designer variable.

@@ -119,7 +119,9 @@ namespace SylphyThread
     protected override void Dispose(
         [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      if (disposing)
+      // Mono's Application.Exit disposes a form that Close has already disposed; the second call
+      // goes to the base alone, as the handle and the back end are gone.
+      if (disposing && !this.IsDisposed)
       {
         try
         {

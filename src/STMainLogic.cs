@@ -198,8 +198,9 @@ internal unsafe struct STMainLogic
         if (kind == COMMAND_TYPE.ADD)
         {
             DateTime due = Module1.GetDateTime(Module1.GetCommandTime(command));
-            STMainLogic.AddTask(p, Module1.ToManagedString((std.cx*)command), due, false, "");
-            feedback = "Added \"" + Module1.ToManagedString((std.cx*)command) + "\" for " + due.ToString(TimeFormat, CultureInfo.InvariantCulture) + ".";
+            string name = Module1.ToManagedString((std.cx*)command);
+            STMainLogic.AddTask(p, name, due, false, "");
+            feedback = "Added \"" + name + "\" for " + due.ToString(TimeFormat, CultureInfo.InvariantCulture) + ".";
         }
         else
         {

@@ -66,12 +66,12 @@ internal unsafe partial class Module1
         return 34;
     }
 
-    internal static sbyte* hli(
+    internal static sbyte* AllocateChars(
         uint _Size
     )
         => (sbyte*)global::Module1.malloc(_Size);
 
-    internal static void hla(
+    internal static void FreeChars(
         sbyte* _Ptr
     )
     {
@@ -139,7 +139,7 @@ internal unsafe partial class Module1
         msclr.interop.details.df buffer;
         global::Module1.AllocateBuffer(&buffer, (uint)bytes.Length + 1);
         Marshal.Copy(bytes, 0, (IntPtr)global::Module1.GetBufferPointer(&buffer), bytes.Length);
-        global::Module1.ect(c, global::Module1.GetBufferPointer(&buffer), (uint)bytes.Length);
+        global::Module1.AssignChars(c, global::Module1.GetBufferPointer(&buffer), (uint)bytes.Length);
         global::Module1.FreeBuffer(&buffer);
         return c;
     }
@@ -168,7 +168,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static std.cx* ect(
+    internal static std.cx* AssignChars(
         std.cx* c,
         sbyte* _Ptr,
         uint _Count
@@ -182,7 +182,7 @@ internal unsafe partial class Module1
         return c;
     }
 
-    internal static std.cx* ect(
+    internal static std.cx* AssignSubstring(
         std.cx* c,
         std.cx* _Right,
         uint _Roff,
@@ -194,10 +194,10 @@ internal unsafe partial class Module1
         {
             throw new ArgumentOutOfRangeException(nameof(_Roff));
         }
-        return global::Module1.ect(c, global::Module1.GetStringPointer(_Right) + _Roff, Math.Min(_Count, size - _Roff));
+        return global::Module1.AssignChars(c, global::Module1.GetStringPointer(_Right) + _Roff, Math.Min(_Count, size - _Roff));
     }
 
-    internal static std.cx* edb(
+    internal static std.cx* EraseString(
         std.cx* c,
         uint _Off,
         uint _Count
@@ -215,7 +215,7 @@ internal unsafe partial class Module1
         return c;
     }
 
-    internal static std.cx* ebt(
+    internal static std.cx* AppendChars(
         std.cx* c,
         uint _Count,
         sbyte _Ch
@@ -234,7 +234,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Finds _Count chars of _Ptr at or after _Off: their position, or npos.</summary>
-    internal static uint ekl(
+    internal static uint FindChars(
         std.cx* c,
         sbyte* _Ptr,
         uint _Off,
@@ -260,7 +260,7 @@ internal unsafe partial class Module1
 
     // A queue of strings (std.jo, and std.jk and NativeBlock, which share its layout): the element
     // array at 0, its capacity at 8, the index of the front at 12 and the count at 16.
-    internal static void elx(
+    internal static void PushBackString(
         std.jo* c,
         std.cx* _Val
     )
@@ -282,7 +282,7 @@ internal unsafe partial class Module1
         *(int*)((long)c + 16) = count + 1;
     }
 
-    internal static void elw(
+    internal static void PopFrontString(
         std.jo* c
     )
     {
@@ -294,13 +294,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Pops every string and frees the element array.</summary>
-    internal static void efw(
+    internal static void FreeStringQueue(
         NativeBlock* c
     )
     {
         while (*(int*)((long)c + 16) != 0)
         {
-            global::Module1.elw((std.jo*)c);
+            global::Module1.PopFrontString((std.jo*)c);
         }
         global::Module1.delete(*(byte**)c);
         *(byte**)c = null;
@@ -308,7 +308,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Copy-constructs a task: the fields bit for bit, the two strings deep.</summary>
-    internal static TaskData* eay(
+    internal static TaskData* CopyConstructTask(
         TaskData* c,
         TaskData* _Right
     )
@@ -320,7 +320,7 @@ internal unsafe partial class Module1
     }
 
     // ios_base: the standard-stream mark at 8, the state at 12 and the exception mask at 16.
-    internal static void eui(
+    internal static void InitIosBase(
         std.ios_base* c
     )
     {
@@ -330,13 +330,13 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static sbyte emz(
+    internal static sbyte WidenChar(
         std.jp* c,
         sbyte _Ch
     )
         => _Ch;
 
-    internal static void euh(
+    internal static void SetStreamState(
         std.ios_base* c,
         int _State,
         [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -350,7 +350,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void iny(
+    internal static void MarkStandardStream(
         std.ios_base* c
     )
     {
@@ -372,7 +372,7 @@ internal unsafe partial class Module1
         uint size = global::Module1.GetStringSize(line);
         for (uint start = 0; start < size;)
         {
-            uint end = Math.Min(global::Module1.AppendCStringAtOffset(line, space, start), size);
+            uint end = Math.Min(global::Module1.FindCStringAtOffset(line, space, start), size);
             if (end > start)
             {
                 std.cx word;

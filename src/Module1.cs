@@ -137,13 +137,13 @@ internal unsafe partial class Module1
         *(int*)((long)c + 20) = 15;
         *(int*)((long)c + 16) = 0;
         *(byte*)c = 0;
-        global::Module1.ect(c, _Right, 0, uint.MaxValue);
+        global::Module1.AssignSubstring(c, _Right, 0, uint.MaxValue);
         return c;
     }
 
     /// <summary>
-    /// Shrinking or keeping the size trims through edb; growing appends the missing count of
-    /// characters through ebt, filled with zero bytes here and with _Ch in ResizeStringFill.
+    /// Shrinking or keeping the size trims through EraseString; growing appends the missing count of
+    /// characters through AppendChars, filled with zero bytes here and with _Ch in ResizeStringFill.
     /// </summary>
     internal static void ResizeString(
         std.cx* c,
@@ -153,11 +153,11 @@ internal unsafe partial class Module1
         uint num = (uint)(*(int*)((long)c + 16));
         if (_Newsize <= num)
         {
-            global::Module1.edb(c, _Newsize, uint.MaxValue);
+            global::Module1.EraseString(c, _Newsize, uint.MaxValue);
         }
         else
         {
-            global::Module1.ebt(c, _Newsize - num, (sbyte)0);
+            global::Module1.AppendChars(c, _Newsize - num, (sbyte)0);
         }
     }
 
@@ -166,7 +166,7 @@ internal unsafe partial class Module1
         uint _size
     )
     {
-        *(void**)c = (void*)hli(_size);
+        *(void**)c = AllocateChars(_size);
         return c;
     }
 
@@ -174,7 +174,7 @@ internal unsafe partial class Module1
         msclr.interop.details.df* c
     )
     {
-        hla(*(sbyte**)c);
+        FreeChars(*(sbyte**)c);
     }
 
     internal static sbyte* GetBufferPointer(
@@ -248,11 +248,11 @@ internal unsafe partial class Module1
         uint num = (uint)(*(int*)((long)c + 16));
         if (_Newsize <= num)
         {
-            global::Module1.edb(c, _Newsize, uint.MaxValue);
+            global::Module1.EraseString(c, _Newsize, uint.MaxValue);
         }
         else
         {
-            global::Module1.ebt(c, _Newsize - num, _Ch);
+            global::Module1.AppendChars(c, _Newsize - num, _Ch);
         }
     }
 
@@ -381,7 +381,7 @@ internal unsafe partial class Module1
             }
             else
             {
-                global::Module1.eay(_Pdest, _Src);
+                global::Module1.CopyConstructTask(_Pdest, _Src);
                 flag = true;
             }
         }
@@ -410,7 +410,7 @@ internal unsafe partial class Module1
             }
             else
             {
-                global::Module1.eay(_Ptr, _Val);
+                global::Module1.CopyConstructTask(_Ptr, _Val);
                 flag = true;
             }
         }
@@ -659,13 +659,13 @@ internal unsafe partial class Module1
         std.cx* c,
         std.cx* _Right
     )
-        => global::Module1.ect(c, _Right, 0, uint.MaxValue);
+        => global::Module1.AssignSubstring(c, _Right, 0, uint.MaxValue);
 
     internal static std.cx* AssignStringCopy(
         std.cx* c,
         std.cx* _Right
     )
-        => global::Module1.ect(c, _Right, 0, uint.MaxValue);
+        => global::Module1.AssignSubstring(c, _Right, 0, uint.MaxValue);
 
     internal static void DestroyWrapper(
         std.dw* c
@@ -752,7 +752,7 @@ internal unsafe partial class Module1
         NativeBlock* c
     )
     {
-        global::Module1.efw(c);
+        global::Module1.FreeStringQueue(c);
     }
 
     internal static void FreeVectorHead(
@@ -1009,7 +1009,7 @@ internal unsafe partial class Module1
             }
             else
             {
-                global::Module1.eay(_Pdest, _Src);
+                global::Module1.CopyConstructTask(_Pdest, _Src);
                 flag = true;
             }
         }
@@ -1040,7 +1040,7 @@ internal unsafe partial class Module1
             }
             else
             {
-                global::Module1.eay(_Ptr, _Val);
+                global::Module1.CopyConstructTask(_Ptr, _Val);
                 flag = true;
             }
         }
@@ -1075,7 +1075,7 @@ internal unsafe partial class Module1
             }
             else
             {
-                global::Module1.eay(_Ptr, _Val);
+                global::Module1.CopyConstructTask(_Ptr, _Val);
                 flag = true;
             }
         }
@@ -1389,7 +1389,7 @@ internal unsafe partial class Module1
     )
         => (uint)(*(int*)((long)c + 16));
 
-    internal static uint AppendCStringAtOffset(
+    internal static uint FindCStringAtOffset(
         std.cx* c,
         sbyte* _Ptr,
         uint _Off
@@ -1404,9 +1404,9 @@ internal unsafe partial class Module1
             }
             while (*ptr != 0);
         }
-        // The length does not include the terminator; ekl receives the exact character count.
+        // The length does not include the terminator; FindChars receives the exact character count.
         int num = (int)((long)ptr - (long)_Ptr);
-        return global::Module1.ekl(c, _Ptr, _Off, (uint)num);
+        return global::Module1.FindChars(c, _Ptr, _Off, (uint)num);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1420,14 +1420,14 @@ internal unsafe partial class Module1
         std.cx* _Val
     )
     {
-        global::Module1.elx((std.jo*)c, _Val);
+        global::Module1.PushBackString((std.jo*)c, _Val);
     }
 
     internal static void PopFront(
         std.jk* c
     )
     {
-        global::Module1.elw((std.jo*)c);
+        global::Module1.PopFrontString((std.jo*)c);
     }
 
     internal static std.cx* InitStringRange(
@@ -1441,7 +1441,7 @@ internal unsafe partial class Module1
         *(int*)((long)c + 20) = 15;
         *(int*)((long)c + 16) = 0;
         *(byte*)c = 0;
-        global::Module1.ect(c, _Right, _Roff, _Count);
+        global::Module1.AssignSubstring(c, _Right, _Roff, _Count);
         return c;
     }
 
@@ -1491,7 +1491,7 @@ internal unsafe partial class Module1
         *(int*)((long)c + 20) = 15;
         *(int*)((long)c + 16) = 0;
         *(byte*)c = 0;
-        global::Module1.ect(c, _Ptr, _Count);
+        global::Module1.AssignChars(c, _Ptr, _Count);
         return c;
     }
 
@@ -1589,19 +1589,19 @@ internal unsafe partial class Module1
     )
     {
         // The buffer pointer is stored before it is tested. When it is null, bit 4 is added to the
-        // state at offset 12, and the final false argument is passed on to euh.
-        global::Module1.eui((std.ios_base*)c);
+        // state at offset 12, and the final false argument is passed on to SetStreamState.
+        global::Module1.InitIosBase((std.ios_base*)c);
         *(std.jq**)((long)c + 56) = _Strbuf;
         *(int*)((long)c + 60) = 0;
-        *(sbyte*)((long)c + 64) = global::Module1.emz(c, 32);
+        *(sbyte*)((long)c + 64) = global::Module1.WidenChar(c, 32);
         if (*(int*)((long)c + 56) == 0)
         {
-            global::Module1.euh((std.ios_base*)c, *(int*)((long)c + 12) | 4 | 4, false);
+            global::Module1.SetStreamState((std.ios_base*)c, *(int*)((long)c + 12) | 4 | 4, false);
         }
-        // The step through iny happens only when _Isstd is set.
+        // The step through MarkStandardStream happens only when _Isstd is set.
         if (_Isstd)
         {
-            global::Module1.iny((std.ios_base*)c);
+            global::Module1.MarkStandardStream((std.ios_base*)c);
         }
     }
 

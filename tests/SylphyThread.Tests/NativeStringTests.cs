@@ -13,8 +13,8 @@ namespace SylphyThread.Tests
             sbyte* space = stackalloc sbyte[2] { 32, 0 };
             Module1.AssignManagedString(Module1.InitializeEmptyString(&s), text + " tail");
             uint size = (uint)text.Length;
-            Assert.Equal(size, Module1.AppendCStringAtOffset(&s, space, 0));
-            Assert.Equal(uint.MaxValue, Module1.AppendCStringAtOffset(&s, space, size + 1));
+            Assert.Equal(size, Module1.FindCStringAtOffset(&s, space, 0));
+            Assert.Equal(uint.MaxValue, Module1.FindCStringAtOffset(&s, space, size + 1));
 
             Module1.InitStringRange(&part, &s, size + 1, 99, null);
             Assert.Equal("tail", Module1.ToManagedString(&part));

@@ -371,7 +371,6 @@ internal unsafe partial class Module1
         TaskData* _Src
     )
     {
-        TaskData* ptr = _Pdest;
         bool flag = false;
         try
         {
@@ -389,7 +388,7 @@ internal unsafe partial class Module1
         {
             if (!flag)
             {
-                global::Module1.delete(ptr, _Pdest);
+                global::Module1.delete(_Pdest, _Pdest);
             }
         }
     }
@@ -400,7 +399,6 @@ internal unsafe partial class Module1
         TaskData* _Val
     )
     {
-        TaskData* ptr = _Ptr;
         bool flag = false;
         try
         {
@@ -418,7 +416,7 @@ internal unsafe partial class Module1
         {
             if (!flag)
             {
-                global::Module1.delete(ptr, _Ptr);
+                global::Module1.delete(_Ptr, _Ptr);
             }
         }
     }
@@ -615,12 +613,12 @@ internal unsafe partial class Module1
                 }
                 while (*ptr != 0);
             }
-            uint size = (uint)(int)((long)ptr - (long)e + 1);
-            void* voidptr = global::Module1.malloc(size);
-            *(void**)((long)c + 4) = voidptr;
-            if (voidptr != null)
+            uint size = (uint)((long)ptr - (long)e + 1);
+            void* copy = global::Module1.malloc(size);
+            *(void**)((long)c + 4) = copy;
+            if (copy != null)
             {
-                global::Module1.strcpy_s((sbyte*)voidptr, size, e);
+                global::Module1.strcpy_s((sbyte*)copy, size, e);
                 *(bool*)((long)c + 8) = true;
             }
         }
@@ -905,7 +903,7 @@ internal unsafe partial class Module1
         *(byte*)ptr = 0;
         // Bit 1 of e asks for the node storage itself to be freed as well; without it only the
         // contained string is reset.
-        if (((int)e & 1) != 0)
+        if ((e & 1) != 0)
         {
             global::Module1.delete(c);
         }
@@ -997,13 +995,10 @@ internal unsafe partial class Module1
         TaskData* _Src
     )
     {
-        TaskData* ptr;
-        void* voidptr = _Pdest;
-        TaskData* ptr2 = ptr = _Pdest;
         bool flag = false;
         try
         {
-            if (ptr2 == null)
+            if (_Pdest == null)
             {
                 flag = true;
             }
@@ -1017,7 +1012,7 @@ internal unsafe partial class Module1
         {
             if (!flag)
             {
-                global::Module1.delete(ptr, voidptr);
+                global::Module1.delete(_Pdest, _Pdest);
             }
         }
     }
@@ -1028,13 +1023,10 @@ internal unsafe partial class Module1
         TaskData* _Val
     )
     {
-        TaskData* ptr;
-        void* voidptr = _Ptr;
-        TaskData* ptr2 = ptr = _Ptr;
         bool flag = false;
         try
         {
-            if (ptr2 == null)
+            if (_Ptr == null)
             {
                 flag = true;
             }
@@ -1048,7 +1040,7 @@ internal unsafe partial class Module1
         {
             if (!flag)
             {
-                global::Module1.delete(ptr, voidptr);
+                global::Module1.delete(_Ptr, _Ptr);
             }
         }
     }
@@ -1063,13 +1055,10 @@ internal unsafe partial class Module1
         TaskData* _Val
     )
     {
-        TaskData* ptr;
-        void* voidptr = _Ptr;
-        TaskData* ptr2 = ptr = _Ptr;
         bool flag = false;
         try
         {
-            if (ptr2 == null)
+            if (_Ptr == null)
             {
                 flag = true;
             }
@@ -1083,7 +1072,7 @@ internal unsafe partial class Module1
         {
             if (!flag)
             {
-                global::Module1.delete(ptr, voidptr);
+                global::Module1.delete(_Ptr, _Ptr);
             }
         }
     }
@@ -1405,8 +1394,7 @@ internal unsafe partial class Module1
             while (*ptr != 0);
         }
         // The length does not include the terminator; FindChars receives the exact character count.
-        int num = (int)((long)ptr - (long)_Ptr);
-        return global::Module1.FindChars(c, _Ptr, _Off, (uint)num);
+        return global::Module1.FindChars(c, _Ptr, _Off, (uint)((long)ptr - (long)_Ptr));
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1535,10 +1523,10 @@ internal unsafe partial class Module1
         std.jw* _Left
     )
     {
-        uint num = (uint)(*(int*)((long)c + 12));
+        int num = *(int*)((long)c + 12);
         *(int*)((long)_Left + 4) = 0;
         *(int*)_Left = *(int*)c;
-        *(int*)((long)_Left + 8) = (int)num;
+        *(int*)((long)_Left + 8) = num;
         return _Left;
     }
 
@@ -1596,7 +1584,7 @@ internal unsafe partial class Module1
         *(sbyte*)((long)c + 64) = global::Module1.WidenChar(c, 32);
         if (*(int*)((long)c + 56) == 0)
         {
-            global::Module1.SetStreamState((std.ios_base*)c, *(int*)((long)c + 12) | 4 | 4, false);
+            global::Module1.SetStreamState((std.ios_base*)c, *(int*)((long)c + 12) | 4, false);
         }
         // The step through MarkStandardStream happens only when _Isstd is set.
         if (_Isstd)

@@ -51,12 +51,12 @@ internal unsafe partial class Module1
         bool @set
     )
     {
-        byte num = *(byte*)((long)c + 111);
-        if (num != (@set ? 1 : 0))
+        byte stored = *(byte*)((long)c + 111);
+        if (stored != (@set ? 1 : 0))
         {
             // Any stored byte other than 1 that differs from the new value counts as "not
             // running", so the count goes up in that case.
-            if (num == 1)
+            if (stored == 1)
             {
                 activeFlagCount--;
             }
@@ -150,14 +150,14 @@ internal unsafe partial class Module1
         uint _Newsize
     )
     {
-        uint num = (uint)(*(int*)((long)c + 16));
-        if (_Newsize <= num)
+        uint size = (uint)(*(int*)((long)c + 16));
+        if (_Newsize <= size)
         {
             global::Module1.EraseString(c, _Newsize, uint.MaxValue);
         }
         else
         {
-            global::Module1.AppendChars(c, _Newsize - num, (sbyte)0);
+            global::Module1.AppendChars(c, _Newsize - size, (sbyte)0);
         }
     }
 
@@ -245,14 +245,14 @@ internal unsafe partial class Module1
         sbyte _Ch
     )
     {
-        uint num = (uint)(*(int*)((long)c + 16));
-        if (_Newsize <= num)
+        uint size = (uint)(*(int*)((long)c + 16));
+        if (_Newsize <= size)
         {
             global::Module1.EraseString(c, _Newsize, uint.MaxValue);
         }
         else
         {
-            global::Module1.AppendChars(c, _Newsize - num, _Ch);
+            global::Module1.AppendChars(c, _Newsize - size, _Ch);
         }
     }
 
@@ -1180,24 +1180,24 @@ internal unsafe partial class Module1
         // Minutes sit at offset 16, hours at 12, day of month at 8, weekday at 20, month at 4 and
         // year at 0. Example: 23:65 on Jan 31 becomes 00:05 on Feb 1, with the weekday advanced by
         // one.
-        int num = *(int*)((long)e + 16);
-        if (num >= 60)
+        int minute = *(int*)((long)e + 16);
+        if (minute >= 60)
         {
             *(int*)((long)e + 12) = *(int*)((long)e + 12) + 1;
-            *(int*)((long)e + 16) = num - 60;
+            *(int*)((long)e + 16) = minute - 60;
         }
-        int num2 = *(int*)((long)e + 12);
-        if (num2 >= 24)
+        int hour = *(int*)((long)e + 12);
+        if (hour >= 24)
         {
             *(int*)((long)e + 8) = *(int*)((long)e + 8) + 1;
             *(int*)((long)e + 20) = *(int*)((long)e + 20) + 1;
-            *(int*)((long)e + 12) = num2 - 24;
+            *(int*)((long)e + 12) = hour - 24;
         }
-        int num3 = *(int*)((long)e + 20);
+        int weekday = *(int*)((long)e + 20);
         // The weekday counts 0 to 6, so 7 wraps back to 0.
-        if (num3 >= 7)
+        if (weekday >= 7)
         {
-            *(int*)((long)e + 20) = num3 - 7;
+            *(int*)((long)e + 20) = weekday - 7;
         }
         // The month switch runs after the day carry, so a day pushed past month end by the hour
         // carry moves into the following month in the same call.
@@ -1205,140 +1205,140 @@ internal unsafe partial class Module1
         {
             case 1:
             {
-                int num13 = *(int*)((long)e + 8);
-                if (num13 > 31)
+                int day = *(int*)((long)e + 8);
+                if (day > 31)
                 {
                     *(int*)((long)e + 4) = 2;
-                    *(int*)((long)e + 8) = num13 - 31;
+                    *(int*)((long)e + 8) = day - 31;
                 }
                 break;
             }
             case 2:
             {
-                int num4 = *(int*)e;
+                int year = *(int*)e;
                 // Gregorian leap rule: divisible by 4 and not by 100, or divisible by 400. For
                 // 2000 February allows 29 days, for 1900 only 28; day 30 in a leap February
                 // becomes March 1.
-                if (num4 % 4 == 0 && num4 % 100 != 0 || num4 % 400 == 0)
+                if (year % 4 == 0 && year % 100 != 0 || year % 400 == 0)
                 {
-                    int num5 = *(int*)((long)e + 8);
-                    if (num5 > 29)
+                    int day = *(int*)((long)e + 8);
+                    if (day > 29)
                     {
                         *(int*)((long)e + 4) = 3;
-                        *(int*)((long)e + 8) = num5 - 29;
+                        *(int*)((long)e + 8) = day - 29;
                     }
                 }
                 else
                 {
-                    int num6 = *(int*)((long)e + 8);
-                    if (num6 > 28)
+                    int day = *(int*)((long)e + 8);
+                    if (day > 28)
                     {
                         *(int*)((long)e + 4) = 3;
-                        *(int*)((long)e + 8) = num6 - 28;
+                        *(int*)((long)e + 8) = day - 28;
                     }
                 }
                 break;
             }
             case 3:
             {
-                int num12 = *(int*)((long)e + 8);
-                if (num12 > 31)
+                int day = *(int*)((long)e + 8);
+                if (day > 31)
                 {
                     *(int*)((long)e + 4) = 4;
-                    *(int*)((long)e + 8) = num12 - 31;
+                    *(int*)((long)e + 8) = day - 31;
                 }
                 break;
             }
             case 4:
             {
-                int num11 = *(int*)((long)e + 8);
-                if (num11 > 30)
+                int day = *(int*)((long)e + 8);
+                if (day > 30)
                 {
                     *(int*)((long)e + 4) = 5;
-                    *(int*)((long)e + 8) = num11 - 30;
+                    *(int*)((long)e + 8) = day - 30;
                 }
                 break;
             }
             case 5:
             {
-                int num10 = *(int*)((long)e + 8);
-                if (num10 > 31)
+                int day = *(int*)((long)e + 8);
+                if (day > 31)
                 {
                     *(int*)((long)e + 4) = 6;
-                    *(int*)((long)e + 8) = num10 - 31;
+                    *(int*)((long)e + 8) = day - 31;
                 }
                 break;
             }
             case 6:
             {
-                int num9 = *(int*)((long)e + 8);
-                if (num9 > 30)
+                int day = *(int*)((long)e + 8);
+                if (day > 30)
                 {
                     *(int*)((long)e + 4) = 7;
-                    *(int*)((long)e + 8) = num9 - 30;
+                    *(int*)((long)e + 8) = day - 30;
                 }
                 break;
             }
             case 7:
             {
-                int num8 = *(int*)((long)e + 8);
-                if (num8 > 31)
+                int day = *(int*)((long)e + 8);
+                if (day > 31)
                 {
                     *(int*)((long)e + 4) = 8;
-                    *(int*)((long)e + 8) = num8 - 31;
+                    *(int*)((long)e + 8) = day - 31;
                 }
                 break;
             }
             case 8:
             {
-                int num7 = *(int*)((long)e + 8);
-                if (num7 > 31)
+                int day = *(int*)((long)e + 8);
+                if (day > 31)
                 {
                     *(int*)((long)e + 4) = 9;
-                    *(int*)((long)e + 8) = num7 - 31;
+                    *(int*)((long)e + 8) = day - 31;
                 }
                 break;
             }
             case 9:
             {
-                int num16 = *(int*)((long)e + 8);
-                if (num16 > 30)
+                int day = *(int*)((long)e + 8);
+                if (day > 30)
                 {
                     *(int*)((long)e + 4) = 10;
-                    *(int*)((long)e + 8) = num16 - 30;
+                    *(int*)((long)e + 8) = day - 30;
                 }
                 break;
             }
             case 10:
             {
-                int num17 = *(int*)((long)e + 8);
-                if (num17 > 31)
+                int day = *(int*)((long)e + 8);
+                if (day > 31)
                 {
                     *(int*)((long)e + 4) = 11;
-                    *(int*)((long)e + 8) = num17 - 31;
+                    *(int*)((long)e + 8) = day - 31;
                 }
                 break;
             }
             case 11:
             {
-                int num14 = *(int*)((long)e + 8);
-                if (num14 > 30)
+                int day = *(int*)((long)e + 8);
+                if (day > 30)
                 {
                     *(int*)((long)e + 4) = 12;
-                    *(int*)((long)e + 8) = num14 - 30;
+                    *(int*)((long)e + 8) = day - 30;
                 }
                 break;
             }
             case 12:
             {
-                int num15 = *(int*)((long)e + 8);
+                int day = *(int*)((long)e + 8);
                 // December is the only month that also carries into the year, so Dec 32 becomes
                 // Jan 1 of the following year.
-                if (num15 > 31)
+                if (day > 31)
                 {
                     *(int*)((long)e + 4) = 1;
                     *(int*)e = *(int*)e + 1;
-                    *(int*)((long)e + 8) = num15 - 31;
+                    *(int*)((long)e + 8) = day - 31;
                 }
                 break;
             }

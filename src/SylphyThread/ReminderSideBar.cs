@@ -176,12 +176,10 @@ namespace SylphyThread
             this.Font = new Font(this.Font.Name, (float)(screenHeight * 0.007), this.Font.Style);
             // Takes one eighth of the width and half of the height, e.g. 240 by 540 on a 1920 by
             // 1080 screen.
-            Size windowSize = new Size((int)(screenWidth * 0.125), (int)(screenHeight * 0.5));
-            this.ClientSize = windowSize;
+            this.ClientSize = new Size((int)(screenWidth * 0.125), (int)(screenHeight * 0.5));
             // Puts the left edge five sixths of the way across and the top a tenth of the way
             // down, e.g. (1600, 108) on 1920 by 1080, so the window fits inside the right edge.
-            Point loccc = new Point((int)(screenWidth * 5.0 / 6.0), (int)(screenHeight * 0.1));
-            this.Location = loccc;
+            this.Location = new Point((int)(screenWidth * 5.0 / 6.0), (int)(screenHeight * 0.1));
 
         }
 

@@ -245,22 +245,21 @@ namespace SylphyThread
     /// <summary>Updates the task lists for the selected time frame.</summary>
     protected void updateDisplay()
     {
-      var               indexSelection  = 0;
-      HelperPopUp       selectedWindow  = this.stHelperPopUp;
-      var               viewMode        = selectedWindow.getShowByWhat();
+      var indexSelection = 0;
+      var viewMode = this.stHelperPopUp.getShowByWhat();
       // Values 0 to 2 choose week, month or year and use that window's index; any other value
       // keeps index 0.
       if (viewMode == 0)
       {
-        indexSelection = selectedWindow.getIndexWeek();
+        indexSelection = this.stHelperPopUp.getIndexWeek();
       }
       else if (viewMode == 1)
       {
-        indexSelection = selectedWindow.getIndexMonth();
+        indexSelection = this.stHelperPopUp.getIndexMonth();
       }
       else if (viewMode == 2)
       {
-        indexSelection = selectedWindow.getIndexYear();
+        indexSelection = this.stHelperPopUp.getIndexYear();
       }
       else if (viewMode == 3)
       {

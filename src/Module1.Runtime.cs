@@ -79,17 +79,17 @@ internal unsafe partial class Module1
     }
 
     // The offsets that the model adds to the ones the members above read, all placed here: a task's
-    // due Time at 32 and its calendar event id (std.cx) at 56, a command's Time at 24 and its target
+    // due Time at 32 and its calendar event id (std.basic_string) at 56, a command's Time at 24 and its target
     // at 80.
     internal static Time* GetTaskDue(
         TaskData* c
     )
         => (Time*)((long)c + 32);
 
-    internal static std.cx* GetTaskEventId(
+    internal static std.basic_string* GetTaskEventId(
         TaskData* c
     )
-        => (std.cx*)((long)c + 56);
+        => (std.basic_string*)((long)c + 56);
 
     internal static Time* GetCommandTime(
         CommandData* c
@@ -120,18 +120,18 @@ internal unsafe partial class Module1
     }
 
     internal static sbyte* GetStringPointer(
-        std.cx* c
+        std.basic_string* c
     )
         => (uint)(*(int*)((long)c + 20)) < 16 ? (sbyte*)c : *(sbyte**)c;
 
     internal static string ToManagedString(
-        std.cx* c
+        std.basic_string* c
     )
         => new string(global::Module1.GetStringPointer(c), 0, *(int*)((long)c + 16), Encoding.UTF8);
 
     /// <summary>Assigns the UTF-8 text of a managed string, through a marshalling buffer.</summary>
-    internal static std.cx* AssignManagedString(
-        std.cx* c,
+    internal static std.basic_string* AssignManagedString(
+        std.basic_string* c,
         string text
     )
     {
@@ -149,7 +149,7 @@ internal unsafe partial class Module1
     /// leaves its inline storage gets a heap buffer at offset 0.
     /// </summary>
     internal static void ReserveString(
-        std.cx* c,
+        std.basic_string* c,
         uint _Newcap
     )
     {
@@ -168,8 +168,8 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static std.cx* AssignChars(
-        std.cx* c,
+    internal static std.basic_string* AssignChars(
+        std.basic_string* c,
         sbyte* _Ptr,
         uint _Count
     )
@@ -182,9 +182,9 @@ internal unsafe partial class Module1
         return c;
     }
 
-    internal static std.cx* AssignSubstring(
-        std.cx* c,
-        std.cx* _Right,
+    internal static std.basic_string* AssignSubstring(
+        std.basic_string* c,
+        std.basic_string* _Right,
         uint _Roff,
         uint _Count
     )
@@ -197,8 +197,8 @@ internal unsafe partial class Module1
         return global::Module1.AssignChars(c, global::Module1.GetStringPointer(_Right) + _Roff, Math.Min(_Count, size - _Roff));
     }
 
-    internal static std.cx* EraseString(
-        std.cx* c,
+    internal static std.basic_string* EraseString(
+        std.basic_string* c,
         uint _Off,
         uint _Count
     )
@@ -215,8 +215,8 @@ internal unsafe partial class Module1
         return c;
     }
 
-    internal static std.cx* AppendChars(
-        std.cx* c,
+    internal static std.basic_string* AppendChars(
+        std.basic_string* c,
         uint _Count,
         sbyte _Ch
     )
@@ -235,7 +235,7 @@ internal unsafe partial class Module1
 
     /// <summary>Finds _Count chars of _Ptr at or after _Off: their position, or npos.</summary>
     internal static uint FindChars(
-        std.cx* c,
+        std.basic_string* c,
         sbyte* _Ptr,
         uint _Off,
         uint _Count
@@ -262,17 +262,17 @@ internal unsafe partial class Module1
     // array at 0, its capacity at 8, the index of the front at 12 and the count at 16.
     internal static void PushBackString(
         std.jo* c,
-        std.cx* _Val
+        std.basic_string* _Val
     )
     {
-        std.cx** items = (std.cx**)c;
+        std.basic_string** items = (std.basic_string**)c;
         int front = *(int*)((long)c + 12);
         int count = *(int*)((long)c + 16);
         if (front + count == *(int*)((long)c + 8))
         {
             int capacity = count * 2 + 4;
-            std.cx* array = (std.cx*)global::Module1.malloc((ulong)(capacity * sizeof(std.cx)));
-            global::Module1.memmove(array, *items + front, (ulong)(count * sizeof(std.cx)));
+            std.basic_string* array = (std.basic_string*)global::Module1.malloc((ulong)(capacity * sizeof(std.basic_string)));
+            global::Module1.memmove(array, *items + front, (ulong)(count * sizeof(std.basic_string)));
             global::Module1.delete(*items);
             *items = array;
             *(int*)((long)c + 8) = capacity;
@@ -288,7 +288,7 @@ internal unsafe partial class Module1
     {
         int front = *(int*)((long)c + 12);
         int count = *(int*)((long)c + 16) - 1;
-        global::Module1.ClearString(*(std.cx**)c + front);
+        global::Module1.ClearString(*(std.basic_string**)c + front);
         *(int*)((long)c + 12) = count == 0 ? 0 : front + 1;
         *(int*)((long)c + 16) = count;
     }
@@ -314,7 +314,7 @@ internal unsafe partial class Module1
     )
     {
         global::Module1.memmove(c, _Right, (ulong)sizeof(TaskData));
-        global::Module1.CopyStringAssign((std.cx*)c, (std.cx*)_Right);
+        global::Module1.CopyStringAssign((std.basic_string*)c, (std.basic_string*)_Right);
         global::Module1.CopyStringAssign(global::Module1.GetTaskEventId(c), global::Module1.GetTaskEventId(_Right));
         return c;
     }
@@ -363,7 +363,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static string ReadCommand(
         STCommandInterpreter* c,
-        std.cx* line,
+        std.basic_string* line,
         CommandData* command,
         DateTime now
     )
@@ -375,7 +375,7 @@ internal unsafe partial class Module1
             uint end = Math.Min(global::Module1.FindCStringAtOffset(line, space, start), size);
             if (end > start)
             {
-                std.cx word;
+                std.basic_string word;
                 global::Module1.InitStringRange(&word, line, start, end - start, null);
                 global::Module1.PushBack((std.jk*)c, &word);
                 global::Module1.ClearString(&word);
@@ -396,7 +396,7 @@ internal unsafe partial class Module1
         {
             return null;
         }
-        string word = global::Module1.ToManagedString(*(std.cx**)c + *(int*)((long)c + 12));
+        string word = global::Module1.ToManagedString(*(std.basic_string**)c + *(int*)((long)c + 12));
         global::Module1.PopFront((std.jk*)c);
         return word;
     }
@@ -467,7 +467,7 @@ internal unsafe partial class Module1
         {
             return "Give the task a name: add <name> [date] [at hh:mm]";
         }
-        global::Module1.AssignManagedString((std.cx*)command, name.ToString());
+        global::Module1.AssignManagedString((std.basic_string*)command, name.ToString());
         DateTime parsed;
         int index = Array.IndexOf(DateWords, key ?? "");
         if (index >= 0)

@@ -129,9 +129,9 @@ internal unsafe partial class Module1
         *(byte*)c = 0;
     }
 
-    internal static std.cx* CopyStringAssign(
-        std.cx* c,
-        std.cx* _Right
+    internal static std.basic_string* CopyStringAssign(
+        std.basic_string* c,
+        std.basic_string* _Right
     )
     {
         *(int*)((long)c + 20) = 15;
@@ -146,7 +146,7 @@ internal unsafe partial class Module1
     /// characters through AppendChars, filled with zero bytes here and with _Ch in ResizeStringFill.
     /// </summary>
     internal static void ResizeString(
-        std.cx* c,
+        std.basic_string* c,
         uint _Newsize
     )
     {
@@ -240,7 +240,7 @@ internal unsafe partial class Module1
     }
 
     internal static void ResizeStringFill(
-        std.cx* c,
+        std.basic_string* c,
         uint _Newsize,
         sbyte _Ch
     )
@@ -467,7 +467,7 @@ internal unsafe partial class Module1
         => false;
 
     internal static std.du* GetStringAllocator(
-        std.cx* c,
+        std.basic_string* c,
         std.du* e
     )
         => e;
@@ -476,9 +476,9 @@ internal unsafe partial class Module1
     /// Takes over the buffer of _Right and leaves _Right as an empty inline string. Self-assignment
     /// is skipped, because clearing c first would otherwise destroy the source.
     /// </summary>
-    internal static std.cx* AssignStringFrom(
-        std.cx* c,
-        std.cx* _Right
+    internal static std.basic_string* AssignStringFrom(
+        std.basic_string* c,
+        std.basic_string* _Right
     )
     {
         if (c != _Right)
@@ -512,14 +512,14 @@ internal unsafe partial class Module1
         return c;
     }
 
-    internal static std.cx* IdentityString(
-        std.cx* _Arg
+    internal static std.basic_string* IdentityString(
+        std.basic_string* _Arg
     )
         => _Arg;
 
-    internal static std.cx* InitializeStringFrom(
-        std.cx* c,
-        std.cx* _Right
+    internal static std.basic_string* InitializeStringFrom(
+        std.basic_string* c,
+        std.basic_string* _Right
     )
     {
         *(int*)((long)c + 20) = 15;
@@ -546,8 +546,8 @@ internal unsafe partial class Module1
     )
         => c;
 
-    internal static std.cx* InitializeEmptyString(
-        std.cx* c
+    internal static std.basic_string* InitializeEmptyString(
+        std.basic_string* c
     )
     {
         *(int*)((long)c + 20) = 15;
@@ -557,7 +557,7 @@ internal unsafe partial class Module1
     }
 
     internal static uint GetStringLength(
-        std.cx* c
+        std.basic_string* c
     )
         => (uint)(*(int*)((long)c + 16));
 
@@ -574,7 +574,7 @@ internal unsafe partial class Module1
         => uint.MaxValue;
 
     internal static uint GetStringMaxSize(
-        std.cx* c
+        std.basic_string* c
     )
         => 4294967294u;
 
@@ -653,15 +653,15 @@ internal unsafe partial class Module1
         return c;
     }
 
-    internal static std.cx* AssignStringFull(
-        std.cx* c,
-        std.cx* _Right
+    internal static std.basic_string* AssignStringFull(
+        std.basic_string* c,
+        std.basic_string* _Right
     )
         => global::Module1.AssignSubstring(c, _Right, 0, uint.MaxValue);
 
-    internal static std.cx* AssignStringCopy(
-        std.cx* c,
-        std.cx* _Right
+    internal static std.basic_string* AssignStringCopy(
+        std.basic_string* c,
+        std.basic_string* _Right
     )
         => global::Module1.AssignSubstring(c, _Right, 0, uint.MaxValue);
 
@@ -689,7 +689,7 @@ internal unsafe partial class Module1
     }
 
     internal static void ClearString(
-        std.cx* c
+        std.basic_string* c
     )
     {
         if ((uint)(*(int*)((long)c + 20)) >= 16)
@@ -732,10 +732,10 @@ internal unsafe partial class Module1
         return c;
     }
 
-    internal static std.cx* GetVectorValue(
+    internal static std.basic_string* GetVectorValue(
         std.ez* c
     )
-        => (std.cx*)(*(int*)c + 8);
+        => (std.basic_string*)(*(int*)c + 8);
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool VectorIteratorsNotEqual(
@@ -783,10 +783,10 @@ internal unsafe partial class Module1
         return c;
     }
 
-    internal static std.cx* GetNodeValue(
+    internal static std.basic_string* GetNodeValue(
         std.fa* c
     )
-        => (std.cx*)(*(int*)c + 8);
+        => (std.basic_string*)(*(int*)c + 8);
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool NodeIteratorsEqual(
@@ -797,10 +797,10 @@ internal unsafe partial class Module1
         return *(int*)c == *(int*)_Right;
     }
 
-    internal static std.cx* GetNodeValueAddress2(
+    internal static std.basic_string* GetNodeValueAddress2(
         std.fc._Node* _Pnode
     )
-        => (std.cx*)((long)_Pnode + 8);
+        => (std.basic_string*)((long)_Pnode + 8);
 
     internal static void DeallocateTreeNode(
         std.fd* c,
@@ -849,7 +849,7 @@ internal unsafe partial class Module1
         std.fc._Node* _Pdest
     )
     {
-        std.cx* ptr = (std.cx*)((long)_Pdest + 8);
+        std.basic_string* ptr = (std.basic_string*)((long)_Pdest + 8);
         if ((uint)(*(int*)((long)ptr + 20)) >= 16)
         {
             global::Module1.delete(*(byte**)ptr);
@@ -864,7 +864,7 @@ internal unsafe partial class Module1
         std.fc._Node* _Ptr
     )
     {
-        std.cx* ptr = (std.cx*)((long)_Ptr + 8);
+        std.basic_string* ptr = (std.basic_string*)((long)_Ptr + 8);
         if ((uint)(*(int*)((long)ptr + 20)) >= 16)
         {
             global::Module1.delete(*(byte**)ptr);
@@ -878,7 +878,7 @@ internal unsafe partial class Module1
         std.fc._Node* _Ptr
     )
     {
-        std.cx* ptr = (std.cx*)((long)_Ptr + 8);
+        std.basic_string* ptr = (std.basic_string*)((long)_Ptr + 8);
         if ((uint)(*(int*)((long)ptr + 20)) >= 16)
         {
             global::Module1.delete(*(byte**)ptr);
@@ -893,7 +893,7 @@ internal unsafe partial class Module1
         uint e
     )
     {
-        std.cx* ptr = (std.cx*)((long)c + 8);
+        std.basic_string* ptr = (std.basic_string*)((long)c + 8);
         if ((uint)(*(int*)((long)ptr + 20)) >= 16)
         {
             global::Module1.delete(*(byte**)ptr);
@@ -914,7 +914,7 @@ internal unsafe partial class Module1
         std.fc._Node* c
     )
     {
-        std.cx* ptr = (std.cx*)((long)c + 8);
+        std.basic_string* ptr = (std.basic_string*)((long)c + 8);
         if ((uint)(*(int*)((long)ptr + 20)) >= 16)
         {
             global::Module1.delete(*(byte**)ptr);
@@ -1353,7 +1353,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool ClearInterpreterName(
         STCommandInterpreter* c,
-        std.cx* e
+        std.basic_string* e
     )
     {
         int* ptr = (int*)((long)e + 20);
@@ -1367,19 +1367,19 @@ internal unsafe partial class Module1
         return true;
     }
 
-    internal static std.cx* AssignStringDirect(
-        std.cx* c,
-        std.cx* _Right
+    internal static std.basic_string* AssignStringDirect(
+        std.basic_string* c,
+        std.basic_string* _Right
     )
         => global::Module1.AssignStringFrom(c, _Right);
 
     internal static uint GetStringSize(
-        std.cx* c
+        std.basic_string* c
     )
         => (uint)(*(int*)((long)c + 16));
 
     internal static uint FindCStringAtOffset(
-        std.cx* c,
+        std.basic_string* c,
         sbyte* _Ptr,
         uint _Off
     )
@@ -1405,7 +1405,7 @@ internal unsafe partial class Module1
 
     internal static void PushBack(
         std.jk* c,
-        std.cx* _Val
+        std.basic_string* _Val
     )
     {
         global::Module1.PushBackString((std.jo*)c, _Val);
@@ -1418,9 +1418,9 @@ internal unsafe partial class Module1
         global::Module1.PopFrontString((std.jo*)c);
     }
 
-    internal static std.cx* InitStringRange(
-        std.cx* c,
-        std.cx* _Right,
+    internal static std.basic_string* InitStringRange(
+        std.basic_string* c,
+        std.basic_string* _Right,
         uint _Roff,
         uint _Count,
         std.du* _Al
@@ -1470,8 +1470,8 @@ internal unsafe partial class Module1
 
     }
 
-    internal static std.cx* InitStringFromChars(
-        std.cx* c,
+    internal static std.basic_string* InitStringFromChars(
+        std.basic_string* c,
         sbyte* _Ptr,
         uint _Count
     )
@@ -1544,7 +1544,7 @@ internal unsafe partial class Module1
 
     internal static void FreeStreamBuffer(
         NativeNodeA* c,
-        std.cx* _Ptr,
+        std.basic_string* _Ptr,
         uint __unnamed001
     )
     {
@@ -1553,7 +1553,7 @@ internal unsafe partial class Module1
 
     internal static void FreeStringArray(
         std.ka* c,
-        std.cx** _Ptr,
+        std.basic_string** _Ptr,
         uint __unnamed001
     )
     {

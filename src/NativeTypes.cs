@@ -63,7 +63,7 @@ namespace std
 {
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
-    internal struct cx
+    internal struct basic_string
     {
     }
 

@@ -75,10 +75,10 @@ internal unsafe struct STMainLogic
         DateTime now
     )
     {
-        std.cx text;
+        std.basic_string text;
         CommandData command;
         Module1.AssignManagedString(Module1.InitializeEmptyString(&text), line);
-        Module1.InitializeEmptyString((std.cx*)&command);
+        Module1.InitializeEmptyString((std.basic_string*)&command);
         string feedback = Module1.ReadCommand(STMainLogic.Interpreter(p), &text, &command, now) ?? STMainLogic.Execute(p, &command);
         Module1.ClearCommandName(&command);
         Module1.ClearString(&text);
@@ -109,7 +109,7 @@ internal unsafe struct STMainLogic
             }
             if (listed)
             {
-                lines.Add(Module1.GetInputEventNumber(task) + ". " + due.ToString(TimeFormat, CultureInfo.InvariantCulture) + " " + Module1.ToManagedString((std.cx*)task) + (Module1.IsCompleted(task) ? " (done)" : ""));
+                lines.Add(Module1.GetInputEventNumber(task) + ". " + due.ToString(TimeFormat, CultureInfo.InvariantCulture) + " " + Module1.ToManagedString((std.basic_string*)task) + (Module1.IsCompleted(task) ? " (done)" : ""));
             }
         }
         return lines.ToArray();
@@ -142,7 +142,7 @@ internal unsafe struct STMainLogic
             TaskData* task = STMainLogic.Tasks(p)[num];
             if (!Module1.HasHandle(task))
             {
-                Module1.AssignManagedString(Module1.GetTaskEventId(task), calendar.AddEvent(Module1.ToManagedString((std.cx*)task), Module1.GetDateTime(Module1.GetTaskDue(task))));
+                Module1.AssignManagedString(Module1.GetTaskEventId(task), calendar.AddEvent(Module1.ToManagedString((std.basic_string*)task), Module1.GetDateTime(Module1.GetTaskDue(task))));
                 Module1.SetHasHandle(task, true);
                 changed = true;
             }
@@ -198,7 +198,7 @@ internal unsafe struct STMainLogic
         if (kind == COMMAND_TYPE.ADD)
         {
             DateTime due = Module1.GetDateTime(Module1.GetCommandTime(command));
-            string name = Module1.ToManagedString((std.cx*)command);
+            string name = Module1.ToManagedString((std.basic_string*)command);
             STMainLogic.AddTask(p, name, due, false, "");
             feedback = "Added \"" + name + "\" for " + due.ToString(TimeFormat, CultureInfo.InvariantCulture) + ".";
         }
@@ -215,7 +215,7 @@ internal unsafe struct STMainLogic
                 return "No task in the list shows number " + target + ".";
             }
             TaskData* task = STMainLogic.Tasks(p)[num];
-            feedback = (kind == COMMAND_TYPE.DONE ? "Done: \"" : "Deleted: \"") + Module1.ToManagedString((std.cx*)task) + "\".";
+            feedback = (kind == COMMAND_TYPE.DONE ? "Done: \"" : "Deleted: \"") + Module1.ToManagedString((std.basic_string*)task) + "\".";
             if (kind == COMMAND_TYPE.DONE)
             {
                 Module1.SetCompleted(task, true);
@@ -240,7 +240,7 @@ internal unsafe struct STMainLogic
     )
     {
         TaskData model;
-        Module1.AssignManagedString(Module1.InitializeEmptyString((std.cx*)&model), name);
+        Module1.AssignManagedString(Module1.InitializeEmptyString((std.basic_string*)&model), name);
         Module1.AssignManagedString(Module1.InitializeEmptyString(Module1.GetTaskEventId(&model)), eventId);
         Module1.SetDateTime(Module1.GetTaskDue(&model), due);
         Module1.SetCompleted(&model, completed);
@@ -291,7 +291,7 @@ internal unsafe struct STMainLogic
         for (int num = 0; num < lines.Length; num++)
         {
             TaskData* task = STMainLogic.Tasks(p)[num];
-            lines[num] = string.Join("\t", Module1.GetDateTime(Module1.GetTaskDue(task)).ToString(TimeFormat, CultureInfo.InvariantCulture), Module1.IsCompleted(task) ? "1" : "0", Module1.ToManagedString(Module1.GetTaskEventId(task)), Module1.ToManagedString((std.cx*)task));
+            lines[num] = string.Join("\t", Module1.GetDateTime(Module1.GetTaskDue(task)).ToString(TimeFormat, CultureInfo.InvariantCulture), Module1.IsCompleted(task) ? "1" : "0", Module1.ToManagedString(Module1.GetTaskEventId(task)), Module1.ToManagedString((std.basic_string*)task));
         }
         File.WriteAllLines(TasksFile, lines);
         Module1.PostMessage(*(IntPtr*)p, ST_EVENT_THREE, IntPtr.Zero, IntPtr.Zero);

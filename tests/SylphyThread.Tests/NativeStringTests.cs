@@ -9,7 +9,7 @@ namespace SylphyThread.Tests
         [InlineData("a-heap-string-past-fifteen-chars")]
         public void StringMembersKeepTheText(string text)
         {
-            std.cx s, part;
+            std.basic_string s, part;
             sbyte* space = stackalloc sbyte[2] { 32, 0 };
             Module1.AssignManagedString(Module1.InitializeEmptyString(&s), text + " tail");
             uint size = (uint)text.Length;

@@ -136,7 +136,7 @@ internal unsafe partial class Module1
     )
     {
         byte[] bytes = Encoding.UTF8.GetBytes(text);
-        msclr.interop.details.df buffer;
+        msclr.interop.details.char_buffer buffer;
         global::Module1.AllocateBuffer(&buffer, (uint)bytes.Length + 1);
         Marshal.Copy(bytes, 0, (IntPtr)global::Module1.GetBufferPointer(&buffer), bytes.Length);
         global::Module1.AssignChars(c, global::Module1.GetBufferPointer(&buffer), (uint)bytes.Length);

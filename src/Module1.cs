@@ -161,8 +161,8 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static msclr.interop.details.df* AllocateBuffer(
-        msclr.interop.details.df* c,
+    internal static msclr.interop.details.char_buffer* AllocateBuffer(
+        msclr.interop.details.char_buffer* c,
         uint _size
     )
     {
@@ -171,14 +171,14 @@ internal unsafe partial class Module1
     }
 
     internal static void FreeBuffer(
-        msclr.interop.details.df* c
+        msclr.interop.details.char_buffer* c
     )
     {
         FreeChars(*(sbyte**)c);
     }
 
     internal static sbyte* GetBufferPointer(
-        msclr.interop.details.df* c
+        msclr.interop.details.char_buffer* c
     )
         => *(sbyte**)c;
 
@@ -187,7 +187,7 @@ internal unsafe partial class Module1
     /// that the caller now owns.
     /// </summary>
     internal static sbyte* ReleaseBuffer(
-        msclr.interop.details.df* c
+        msclr.interop.details.char_buffer* c
     )
     {
         sbyte* result = *(sbyte**)c;

@@ -274,7 +274,7 @@ namespace msclr.interop.details
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct df
+    internal struct char_buffer
     {
     }
 }

@@ -797,7 +797,7 @@ internal unsafe partial class Module1
         return *(int*)c == *(int*)_Right;
     }
 
-    internal static std.basic_string* GetNodeValueAddress2(
+    internal static std.basic_string* GetNodeStringAddress(
         std.fc._Node* _Pnode
     )
         => (std.basic_string*)((long)_Pnode + 8);

@@ -75,9 +75,11 @@ namespace SylphyThread.Tests
         public void ExitEndsTheProgram()
         {
             var window = new Window();
+            var trayIconReleased = false;
+            window.Get<NotifyIcon>("notifyIcon").Disposed += (sender, e) => trayIconReleased = true;
             window.Type("exit");
             Application.Run(window);
-            Assert.True(window.IsDisposed);
+            Assert.True(window.IsDisposed && trayIconReleased);
         }
 
         [Fact]

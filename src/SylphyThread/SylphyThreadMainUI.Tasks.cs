@@ -14,6 +14,8 @@ namespace SylphyThread
     public unsafe SylphyThreadMainUI()
     {
       this.InitializeComponent();
+      // Mono's NotifyIcon(IContainer) does not add itself, and components.Dispose has to release it.
+      this.components.Add(this.notifyIcon);
       this.commandList = new ArrayList();
       this.speaker = new SpeechSynthesizer();
       this.gCalSync = new CalendarSync();

@@ -416,8 +416,6 @@ namespace SylphyThread
         object sender,
         FormClosingEventArgs e)
     {
-      // Mono's NotifyIcon does not join the components container, so it is released here.
-      this.notifyIcon.Dispose();
       this.notifyIcon = null;
     }
   }
